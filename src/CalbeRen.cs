@@ -720,10 +720,10 @@ namespace CalbeRen
         private void resetSpecialKey()
         {
             W32_SendInput.PUSHTYPE realInput = W32_SendInput.PUSHTYPE.PT_OFF;
-            _inputVKList[0] = VkCode.VK_SHIFT;
-            _inputVKList[1] = VkCode.VK_CONTROL;
-            _inputVKList[2] = VkCode.VK_MENU;   // Alt
-            _inputVKList[3] = VkCode.VK_INSERT; // 入力モード変更に使っているらしいので気持ち的にはリセット
+            _inputVKList[0] = (ushort)VkCode.VK_SHIFT;
+            _inputVKList[1] = (ushort)VkCode.VK_CONTROL;
+            _inputVKList[2] = (ushort)VkCode.VK_MENU;   // Alt
+            _inputVKList[3] = (ushort)VkCode.VK_INSERT; // 入力モード変更に使っているらしいので気持ち的にはリセット
             // A release is sent for Shift, Ctrl, Alt and Insert so that no modifier is left held
             // down by the system at startup or on close. The count of 4 must not exceed _listSize.
             W32_SendInput.SendKeyboardInput(4, _inputVKList, realInput);
@@ -811,18 +811,18 @@ namespace CalbeRen
 
             switch (inVk)
             {
-                case VkCode.VK_SHIFT:
+                case (ushort)VkCode.VK_SHIFT:
                     // Shift, Ctrl and Alt latch. When the key is already held, the press sends
                     // only a release; when it is not held, only a press. The held flag is then
                     // flipped so the next press does the opposite.
                     realInput = _softKeyMng.GetShift() ? W32_SendInput.PUSHTYPE.PT_OFF : W32_SendInput.PUSHTYPE.PT_ON;
                     _softKeyMng.SwichShift();
                     break;
-                case VkCode.VK_CONTROL:
+                case (ushort)VkCode.VK_CONTROL:
                     realInput = _softKeyMng.GetCtrl() ? W32_SendInput.PUSHTYPE.PT_OFF : W32_SendInput.PUSHTYPE.PT_ON;
                     _softKeyMng.SwichCtrl();
                     break;
-                case VkCode.VK_MENU:                // Alt
+                case (ushort)VkCode.VK_MENU:                // Alt
                     realInput = _softKeyMng.GetAlt() ? W32_SendInput.PUSHTYPE.PT_OFF : W32_SendInput.PUSHTYPE.PT_ON;
                     _softKeyMng.SwichAlt();
                     break;
@@ -1185,7 +1185,9 @@ namespace CalbeRen
         /// <param name="e"></param>
         private void ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Closing the main form ends the application and, unlike Application.Exit under Mono,
+            // raises FormClosed, which saves the settings and releases the modifiers.
+            this.Close();
         }
 
         /// <summary>
@@ -1195,7 +1197,7 @@ namespace CalbeRen
         /// <param name="e"></param>
         private void menuStrip_Exit_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close();
         }
 
         /// <summary>

@@ -4,6 +4,21 @@ using System.Collections;
 
 namespace CalbeRen
 {
+    /// <summary>
+    /// アプリケーションのエントリポイント
+    /// </summary>
+    static class Program
+    {
+        /// <summary>
+        /// メインフォームを生成して実行する
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new CalbeRen());
+        }
+    }
+
     public class StrToVkCode
     {
         private static StrToVkCode instance = new StrToVkCode();
