@@ -176,6 +176,7 @@ namespace CalbeRen.Tests
             Assert.Equal(FormBorderStyle.Sizable, Kb.FormBorderStyle);
             Assert.False(Menu("menuStrip_LoadSetting").Enabled);
             Assert.False(Menu("menuStrip_SaveSetting").Enabled);
+            Assert.True((bool)Call(Key("Esc"), "GetStyle", ControlStyles.Selectable));
 
             NonFocusButton tab = Key("Tab");
             ClickKey(tab);
@@ -213,6 +214,7 @@ namespace CalbeRen.Tests
             Menu("menuStrip_Customize").Checked = false;
             Assert.False(cf.Visible);
             Assert.True(Menu("menuStrip_LoadSetting").Enabled);
+            Assert.False((bool)Call(Key("Esc"), "GetStyle", ControlStyles.Selectable));
             ClickKey(Key("Esc"));
             Assert.Equal(new[] { "keydown 0x1B", "keyup 0x1B" }, Sent());
         }
@@ -328,9 +330,11 @@ namespace CalbeRen.Tests
             Menu("ToolStripMenuItem_Rot").PerformClick();
             ClickKey(Key("Sft"));
             Sent();
-            Call(Kb, "OnFormClosed", new FormClosedEventArgs(CloseReason.UserClosing));
+            Menu("menuStrip_Exit").PerformClick();
+            Pump(100);
+            Assert.True(Kb.IsDisposed);
             Assert.Equal(new[] { "keyup 0x10", "keyup 0x11", "keyup 0x12", "keyup 0x2D" }, Sent());
-            Assert.False(Field<NotifyIcon>(Kb, "notifyIcon1").Visible);
+            Assert.True(Settings.Default.FormVisible);
 
             Kb.Dispose();
             AppliGlobal.SelMode = AppliGlobal.SelectMode.SM_Distance;
