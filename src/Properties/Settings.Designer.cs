@@ -18,7 +18,7 @@ namespace CalbeRen.Properties
 		}
 
 		/// <summary>
-		///   フォームの位置 (左にカスタマイズ画面 305 ピクセル分の余地を残す)
+		///   フォームの位置 (左に寄せて開くカスタマイズ画面の幅の余地を残す)
 		/// </summary>
 		[global::System.Configuration.UserScopedSettingAttribute()]
 		[global::System.Configuration.DefaultSettingValueAttribute("400, 100")]
