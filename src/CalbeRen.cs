@@ -1526,7 +1526,7 @@ namespace CalbeRen
                                     // Enum.Parse throws on an unknown style name. That is caught
                                     // as the second font error case, which also restores the
                                     // default fonts.
-                                    FontStyle style = (FontStyle)System.Enum.Parse(enumObj, eles[2]);
+                                    FontStyle style = (FontStyle)System.Enum.Parse(enumObj, string.Join(",", eles, 2, eles.Length - 2));
                                     Font newFont = new Font(eles[0], (float)Convert.ToDouble(eles[1]), style);
                                     switch (frmNode.Name)
                                     {
@@ -1726,6 +1726,7 @@ namespace CalbeRen
         {
             Form version = new AboutBox1();
             version.ShowDialog();
+            version.Dispose();
         }
 
         #region デフォルトフォーム設定方法

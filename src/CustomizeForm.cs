@@ -194,17 +194,14 @@ namespace CalbeRen
             string sBtnWidth = textBox_BtnWidth.Text;
             string sBtnHeight = textBox_BtnHeight.Text;
 
-            // Only empty text is rejected here; text with '.' or '%' passes the key filter and
-            // makes Convert.ToInt32 below throw.
-            if (sBtnWidth == null || sBtnWidth.Length <= 0 || sBtnHeight == null || sBtnHeight.Length <= 0) {
+            // ボタンのサイズ
+            int BtnWidth, BtnHeight;
+            // Empty text, and text with '.' or '%' that passes the key filter, is rejected here.
+            if (!int.TryParse(sBtnWidth, out BtnWidth) || !int.TryParse(sBtnHeight, out BtnHeight)) {
                 System.Windows.Forms.MessageBox.Show("ボタン高さ、幅に正しい値を入れてください。", "error");
                 return false;
             }
 
-
-            // ボタンのサイズ
-            int BtnWidth = System.Convert.ToInt32(sBtnWidth);
-            int BtnHeight = System.Convert.ToInt32(sBtnHeight);
 
             // Sizes under 10 are raised to 10, and the box shows the clamped value. Example: width
             // "5" becomes 10.
@@ -585,10 +582,14 @@ namespace CalbeRen
         {
             CalbeRen frm = (CalbeRen)this.Owner;
 
-            // Width and height text go through Convert.ToInt32 without the minimum of 10 applied
-            // on update.
+            // Width and height text is checked, and raised to the minimum of 10, as on update.
+            int BtnWidth, BtnHeight;
+            if (!int.TryParse(this.textBox_BtnWidth.Text, out BtnWidth) || !int.TryParse(this.textBox_BtnHeight.Text, out BtnHeight)) {
+                System.Windows.Forms.MessageBox.Show("ボタン高さ、幅に正しい値を入れてください。", "error");
+                return;
+            }
             NonFocusButton btn = frm.CreateAndAddButton( frm.SoftKeyMng._defaultX, frm.SoftKeyMng._defaultY,
-                System.Convert.ToInt32(this.textBox_BtnWidth.Text), System.Convert.ToInt32(this.textBox_BtnHeight.Text));
+                Math.Max(10, BtnWidth), Math.Max(10, BtnHeight));
 
             if(btn != null)
                 btn.SetSelectable(true);
@@ -648,8 +649,12 @@ namespace CalbeRen
         /// </summary>
         private void listBox_Sound_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Refreshing the list clears it, which raises this handler with a null item before the
-            // saved file is reselected.
+            // Refreshing the list clears it, which raises this handler with a null item; the saved
+            // file is kept so that it can be reselected.
+            if (((ListBox)sender).SelectedItem == null)
+            {
+                return;
+            }
             UserSetting.SoundFile = (string)((ListBox)sender).SelectedItem;
             ((CalbeRen)this.Owner).UpdateSound();
         }
@@ -712,6 +717,7 @@ namespace CalbeRen
                 updateUserSettingFont();
                 UserSetting.UpdateAll();
             }
+            fd.Dispose();
 
         }
 

@@ -14,7 +14,7 @@ namespace CalbeRen
         /// One ToolTip instance is shared by every button, so activating or deactivating it affects
         /// all keys at once.
         /// </summary>
-        static ToolTip toolTipAll = new ToolTip();
+        static ToolTip toolTipAll = new ToolTip() { Active = false };
 
         bool onShift = false;
         bool _isToggle = false;
@@ -68,7 +68,6 @@ namespace CalbeRen
             vkList = new List<VirtualKeyData>();
 
             // ツールチップ関係の初期化
-            toolTipAll.Active = false;
             toolTipAll.AutoPopDelay = 5000;
             toolTipAll.InitialDelay = 200;
             toolTipAll.ReshowDelay = 200;

@@ -109,9 +109,10 @@ namespace CalbeRen.Tests
             Assert.Equal(new[] { "keydown 0x10" }, Sent());
             Assert.Equal("ABCDE", Kb.SoftKeyMng.GetButtonByIndex(0).Text);
             Assert.Equal(back, sft.ForeColor);
-            Press(Key("!\"#$%"), 300, 300);
+            Assert.Equal("%&'()", Kb.SoftKeyMng.GetButtonByIndex(7).Text);
+            Press(Key("0!\"#$"), 300, 300);
             Assert.True(Popup.DispShift);
-            Release(Key("!\"#$%"));
+            Release(Key("0!\"#$"));
             Assert.Equal(new[] { "keydown 0x30", "keyup 0x30" }, Sent());
 
             ClickKey(sft);
@@ -195,8 +196,10 @@ namespace CalbeRen.Tests
             Assert.Equal(10, tab.Width);
             Assert.True(tab.IsToggle);
 
-            Field<TextBox>(cf, "textBox_BtnHeight").Text = "";
+            Field<TextBox>(cf, "textBox_BtnHeight").Text = "1.";
             Assert.Single(WithModal(() => Click(update)), m => m.StartsWith("error|"));
+            Assert.Single(WithModal(() => Click(Field<Button>(cf, "button_CreateButton"))), m => m.StartsWith("error|"));
+            Assert.Equal(27, Kb.SoftKeyMng.GetButtonNum());
             Field<TextBox>(cf, "textBox_BtnHeight").Text = "20";
 
             Field<TextBox>(cf, "textBox_BtnMvSpan").Text = "8";
@@ -205,8 +208,10 @@ namespace CalbeRen.Tests
             Call(tab, "OnMouseUp", Mouse(MouseButtons.Left, 18, 8));
             Assert.Equal(new Point(112, 24), tab.Location);
 
+            Field<TextBox>(cf, "textBox_BtnHeight").Text = "5";
             Click(Field<Button>(cf, "button_CreateButton"));
             Assert.Equal(28, Kb.SoftKeyMng.GetButtonNum());
+            Assert.Equal(10, Kb.SoftKeyMng.GetButtonByIndex(27).Height);
             Click(Field<Button>(cf, "button_DeleteButton"));
             Assert.Equal(27, Kb.SoftKeyMng.GetButtonNum());
             Assert.DoesNotContain(tab, Kb.Controls.Cast<Control>());
@@ -257,7 +262,9 @@ namespace CalbeRen.Tests
             ListBox sounds = Field<ListBox>(cf, "listBox_Sound");
             Assert.Contains("click.wav", sounds.Items.Cast<string>());
             sounds.ClearSelected();
-            Assert.Null(UserSetting.SoundFile);
+            Assert.Equal("click.wav", UserSetting.SoundFile);
+            Click(Field<Button>(cf, "button_SounList"));
+            Assert.Equal("click.wav", sounds.SelectedItem);
             sounds.SelectedItem = "click.wav";
             Assert.Equal("click.wav", UserSetting.SoundFile);
             Assert.Equal(AppliGlobal.SoundPath + "click.wav", Field<SoundPlayer>(Kb, "_wavePlayer").SoundLocation);
